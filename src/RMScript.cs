@@ -444,8 +444,10 @@ public partial class RMScript : RandomMap {
 	}
 
 	public Dictionary<string, TerrainData> terrainList = new Dictionary<string, TerrainData> {
+		{ "Greek Rocky", new TerrainData("RockyMix", "RockyCliff", "RockyForest", "PineTree", "GrassBlades", TerrainPickerRegionType.Greek) }
 	};
 	public Dictionary<TerrainPickerRegionType, AnimalCollective> animalList = new Dictionary<TerrainPickerRegionType,AnimalCollective> {
+		{ TerrainPickerRegionType.Greek, new AnimalCollective("Deer", "Wolf", 2) }
 	};
 	private Class playerGroupingClass = new Class("player Grouping");
 	private string m_PopupTextResourceBonus = "{61954}";
