@@ -691,7 +691,7 @@ public partial class RMScript : RandomMap {
 			// Larger hills may rise higher, with the ceiling growing linearly from 2 at 200 tiles
 			// to 4 at 500 tiles. For example, 350 tiles gives 2 + 2 * 150 / 300 = 3. RandFloat
 			// then picks the actual height between 2 and that ceiling.
-			float maxHeight = 2.0f + 2.0f * (float)(hillTiles - 200) / 300.0f;
+			float maxHeight = 2.0f + 2.0f * (hillTiles - 200) / 300.0f;
 			float height = RandomMap.RandFloat(2.0f, maxHeight);
 			hillArea.SetBaseHeight(height);
 			hillArea.SetElevationType(ElevationType.ELEVATION_NONE);
@@ -754,7 +754,7 @@ public partial class RMScript : RandomMap {
 		gold.SetMinDistance(0f);
 		// Mines, predators, berries and stragglers are all placed from the center out to half the
 		// map width, so they can reach any spot inside the circle.
-		gold.SetMaxDistance((RandomMap.XFractionToMeters(0.5f)));
+		gold.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
 		gold.AddConstraint(avoidAll);
 		gold.AddConstraint(awayFromCliffs);
 		gold.AddConstraint(awayFromQuestTargets);
@@ -766,7 +766,7 @@ public partial class RMScript : RandomMap {
 		ObjectDef stone = new ObjectDef("StoneMine");
 		stone.AddItem("MineStone", 1, 0f);
 		stone.SetMinDistance(0f);
-		stone.SetMaxDistance((RandomMap.XFractionToMeters(0.5f)));
+		stone.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
 		stone.AddConstraint(avoidAll);
 		stone.AddConstraint(awayFromCliffs);
 		stone.AddConstraint(awayFromQuestTargets);
@@ -791,7 +791,7 @@ public partial class RMScript : RandomMap {
 		// Separate groups must stay 60 m apart.
 		dangerous.AddItem(dangerousType, suggestedDangerousTypeNum, 4f);
 		dangerous.SetMinDistance(0f);
-		dangerous.SetMaxDistance((RandomMap.XFractionToMeters(0.5f)));
+		dangerous.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
 		dangerous.AddConstraint(avoidAll);
 		dangerous.AddConstraint(awayFromCliffs);
 		dangerous.AddConstraint(dangerousVDangerous);
@@ -810,7 +810,7 @@ public partial class RMScript : RandomMap {
 		berryCount = 3 * m_MapSizeMultiplier;
 		berry.AddItem("BerryBush", 4, 3f);
 		berry.SetMinDistance(0f);
-		berry.SetMaxDistance((RandomMap.XFractionToMeters(0.5f)));
+		berry.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
 		berry.AddConstraint(avoidAll);
 		berry.AddConstraint(awayFromCliffs);
 		berry.AddConstraint(berryVBerry);
@@ -824,7 +824,7 @@ public partial class RMScript : RandomMap {
 		stragglers.AddItem(stragglerTreeType, 3, 4f);
 		stragglers.AddItem(grassBladesType, 2, 2f);
 		stragglers.SetMinDistance(0f);
-		stragglers.SetMaxDistance((RandomMap.XFractionToMeters(0.5f)));
+		stragglers.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
 		stragglers.AddConstraint(avoidAll);
 		stragglers.AddConstraint(awayFromQuestTargets);
 		// Straggler groups hold 3 trees and 2 grass blades each. Standard places 80 groups and

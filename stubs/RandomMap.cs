@@ -270,7 +270,7 @@ public abstract class RandomMap {
 
 	// A tile is one square meter.
 	public static float AreaTilesToFraction(int tiles) {
-		return (float)tiles / ((float)MapWidth * MapHeight);
+		return tiles / ((float)MapWidth * MapHeight);
 	}
 
 	public static float XFractionToMeters(float fraction) {
