@@ -673,7 +673,6 @@ public partial class RMScript : RandomMap {
 		northCliff.SetCoherence(0.7f);
 		northCliff.SetSmoothDistance(10);
 		northCliff.Build();
-		int forestCount;
 		// Hill, forest, mine, herd, predator, berry and straggler counts all scale with
 		// m_MapSizeMultiplier. That multiplier is 1 for Small, 2 for Standard and 4 for Large, so
 		// Standard makes 10 hill attempts and Large makes 20.
@@ -708,7 +707,7 @@ public partial class RMScript : RandomMap {
 		RandomMap.SetStatusText("", 0.6f);
 		// Standard asks for 12 forests, Small for 6 and Large for 24. The number actually placed
 		// can be lower, because constraints may reject some attempts.
-		forestCount = 6 * m_MapSizeMultiplier;
+		int forestCount = 6 * m_MapSizeMultiplier;
 		// The failure counter is reset before the loop so that failures from earlier steps do not
 		// shorten the forest pass.
 		m_FailCount = 0;
@@ -803,11 +802,9 @@ public partial class RMScript : RandomMap {
 			dangerous.PlaceAtLoc(0, 0.5f, 0.5f, 1);
 		}
 		RandomMap.SetStatusText("", 0.86f);
-		// The initial -1 is overwritten before use. The berry count is always 3 times the
-		// multiplier.
-		int berryCount = -1;
+		// The berry count is always 3 times the multiplier.
 		ObjectDef berry = new ObjectDef("BerryBush");
-		berryCount = 3 * m_MapSizeMultiplier;
+		int berryCount = 3 * m_MapSizeMultiplier;
 		berry.AddItem("BerryBush", 4, 3f);
 		berry.SetMinDistance(0f);
 		berry.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
